@@ -66,6 +66,7 @@ public class GameScene : PBase
 
     protected override void SuperAwake()
     {
+        GameArchives.Init();
         base.SuperAwake();
         ((RectTransform)GameObject.Find("Canvas/TopAnchor").transform).anchoredPosition = Vector2.zero;
         this.mFloorMaterial = GameObject.Find("Floor").GetComponent<MeshRenderer>().material;
