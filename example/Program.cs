@@ -82,23 +82,37 @@ public static class Host
 {
 	public static void Main(string[] args)
 	{
-		string data = Path.GetFullPath(args.Length > 0 ? args[0] : "data");
-		EngineHost.SetScreen(720, 1280);
-		EngineHost.SetFolders(data, Path.Combine(data, "StreamingAssets"));
-		Scenes.Register();
-		SceneManager.LoadScene("GameScene");
-		EngineHost.Frame();
+		Start(args.Length > 0 ? args[0] : "data");
 		string line;
 		while ((line = Console.ReadLine()) != null)
 		{
 			if (line.Trim().Length > 0)
 			{
 				Console.WriteLine("> " + line.Trim());
-				Execute(line);
+				try
+				{
+					Execute(line);
+				}
+				catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException || e is ArgumentException)
+				{
+					Console.WriteLine("commands: wait S, tap NAME, hold NAME S, drag NAME DX, key NAME, screen");
+				}
 			}
 		}
 	}
 
+	/// <summary>The screen, the data folder and the scenes; then GameScene is loaded and a frame run.</summary>
+	public static void Start(string dataFolder)
+	{
+		string data = Path.GetFullPath(dataFolder);
+		EngineHost.SetScreen(720, 1280);
+		EngineHost.SetFolders(data, Path.Combine(data, "StreamingAssets"));
+		Scenes.Register();
+		SceneManager.LoadScene("GameScene");
+		EngineHost.Frame();
+	}
+
+	/// <summary>Runs one typed command, e.g. "hold TouchEvent 0.9".</summary>
 	public static void Execute(string line)
 	{
 		string[] w = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
@@ -129,8 +143,7 @@ public static class Host
 				Console.Write(Describe());
 				break;
 			default:
-				Console.WriteLine("commands: wait S, tap NAME, hold NAME S, drag NAME DX, key NAME, screen");
-				break;
+				throw new ArgumentException(w[0]);
 		}
 		if (!found)
 		{
