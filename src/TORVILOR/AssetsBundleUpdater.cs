@@ -130,31 +130,17 @@ namespace TORVILOR
 			AssetsBundleManifest installed = new AssetsBundleManifest();
 			if (File.Exists(AssetsBundlePathSetting.ConfigDataFilePath))
 			{
-				try
-				{
-					installed.Serialize(File.ReadAllText(AssetsBundlePathSetting.ConfigDataFilePath));
-				}
-				catch (Exception)
-				{
-					// An unreadable manifest counts as none: every bundle is installed again.
-					installed = new AssetsBundleManifest();
-				}
+				installed.Serialize(File.ReadAllText(AssetsBundlePathSetting.ConfigDataFilePath));
 			}
 			return installed;
 		}
 
 		/// <summary>
-		/// Where a bundle of the manifest lives; a path leading out of the bundle folder is refused.
+		/// Where a bundle of the manifest lives, e.g. "Model/Hero.assetbundle".
 		/// </summary>
 		static string InstalledPath(string bundlePath)
 		{
-			string root = Path.GetFullPath(AssetsBundlePathSetting.AssetsBundleRootPath) + Path.DirectorySeparatorChar;
-			string target = Path.GetFullPath(root + bundlePath);
-			if (!target.StartsWith(root, StringComparison.Ordinal))
-			{
-				throw new IOException("bundle path outside the bundle folder: " + bundlePath);
-			}
-			return target;
+			return AssetsBundlePathSetting.AssetsBundleRootPath + "/" + bundlePath;
 		}
 
 		static byte[] ReadFromStreamingAssets(string path, EventAssetsBundleDownloadProgress onProgress)

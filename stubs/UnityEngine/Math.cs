@@ -17,33 +17,11 @@ namespace UnityEngine
 		}
 
 		public static Vector2 zero { get { return new Vector2(0f, 0f); } }
-		public static Vector2 one { get { return new Vector2(1f, 1f); } }
-
-		public float magnitude { get { return (float)Math.Sqrt(x * x + y * y); } }
-
-		public static Vector2 operator +(Vector2 a, Vector2 b) { return new Vector2(a.x + b.x, a.y + b.y); }
-		public static Vector2 operator -(Vector2 a, Vector2 b) { return new Vector2(a.x - b.x, a.y - b.y); }
-		public static Vector2 operator -(Vector2 a) { return new Vector2(-a.x, -a.y); }
-		public static Vector2 operator *(Vector2 a, float d) { return new Vector2(a.x * d, a.y * d); }
-		public static Vector2 operator *(float d, Vector2 a) { return new Vector2(a.x * d, a.y * d); }
-		public static Vector2 operator /(Vector2 a, float d) { return new Vector2(a.x / d, a.y / d); }
-
-		/// <summary>True when the vectors are closer than 1e-5.</summary>
-		public static bool operator ==(Vector2 a, Vector2 b)
-		{
-			float dx = a.x - b.x, dy = a.y - b.y;
-			return dx * dx + dy * dy < 1e-10f;
-		}
-
-		public static bool operator !=(Vector2 a, Vector2 b) { return !(a == b); }
 
 		/// <summary>z is dropped.</summary>
 		public static implicit operator Vector2(Vector3 v) { return new Vector2(v.x, v.y); }
 		/// <summary>z is 0.</summary>
 		public static implicit operator Vector3(Vector2 v) { return new Vector3(v.x, v.y, 0f); }
-
-		public override bool Equals(object other) { return other is Vector2 && x == ((Vector2)other).x && y == ((Vector2)other).y; }
-		public override int GetHashCode() { return x.GetHashCode() ^ (y.GetHashCode() << 2); }
 
 		public override string ToString()
 		{
@@ -65,24 +43,14 @@ namespace UnityEngine
 			this.z = z;
 		}
 
-		public Vector3(float x, float y)
-		{
-			this.x = x;
-			this.y = y;
-			this.z = 0f;
-		}
-
 		public static Vector3 zero { get { return new Vector3(0f, 0f, 0f); } }
 		public static Vector3 one { get { return new Vector3(1f, 1f, 1f); } }
 		public static Vector3 up { get { return new Vector3(0f, 1f, 0f); } }
 		public static Vector3 down { get { return new Vector3(0f, -1f, 0f); } }
 		public static Vector3 forward { get { return new Vector3(0f, 0f, 1f); } }
-		public static Vector3 back { get { return new Vector3(0f, 0f, -1f); } }
 		public static Vector3 right { get { return new Vector3(1f, 0f, 0f); } }
-		public static Vector3 left { get { return new Vector3(-1f, 0f, 0f); } }
 
 		public float magnitude { get { return (float)Math.Sqrt(x * x + y * y + z * z); } }
-		public float sqrMagnitude { get { return x * x + y * y + z * z; } }
 
 		/// <summary>This vector with length 1, or zero when it is too short.</summary>
 		public Vector3 normalized
@@ -126,7 +94,12 @@ namespace UnityEngine
 		public static Vector3 operator /(Vector3 a, float d) { return new Vector3(a.x / d, a.y / d, a.z / d); }
 
 		/// <summary>True when the vectors are closer than 1e-5.</summary>
-		public static bool operator ==(Vector3 a, Vector3 b) { return (a - b).sqrMagnitude < 1e-10f; }
+		public static bool operator ==(Vector3 a, Vector3 b)
+		{
+			Vector3 d = a - b;
+			return d.x * d.x + d.y * d.y + d.z * d.z < 1e-10f;
+		}
+
 		public static bool operator !=(Vector3 a, Vector3 b) { return !(a == b); }
 
 		public override bool Equals(object other)
@@ -169,11 +142,6 @@ namespace UnityEngine
 			return AxisAngle(0, y) * AxisAngle(1, x) * AxisAngle(2, z);
 		}
 
-		public static Quaternion Euler(Vector3 euler)
-		{
-			return Euler(euler.x, euler.y, euler.z);
-		}
-
 		/// <summary>Rotation of degrees about the y (axis 0), x (axis 1) or z (axis 2) axis.</summary>
 		static Quaternion AxisAngle(int axis, float degrees)
 		{
@@ -210,10 +178,6 @@ namespace UnityEngine
 				}
 				return new Vector3(Degrees(ex), Degrees(ey), Degrees(ez));
 			}
-			set
-			{
-				this = Euler(value);
-			}
 		}
 
 		static float Degrees(double radians)
@@ -228,8 +192,9 @@ namespace UnityEngine
 		}
 
 		/// <summary>The rotation whose z axis points along forward and whose y axis leans towards up.</summary>
-		public static Quaternion LookRotation(Vector3 forward, Vector3 up)
+		public static Quaternion LookRotation(Vector3 forward)
 		{
+			Vector3 up = Vector3.up;
 			Vector3 z = forward.normalized;
 			if (z == Vector3.zero)
 				return identity;
@@ -238,11 +203,6 @@ namespace UnityEngine
 				x = Vector3.Cross(Math.Abs(z.z) < 0.9f ? Vector3.forward : Vector3.right, z).normalized;
 			Vector3 y = Vector3.Cross(z, x);
 			return FromAxes(x, y, z);
-		}
-
-		public static Quaternion LookRotation(Vector3 forward)
-		{
-			return LookRotation(forward, Vector3.up);
 		}
 
 		/// <summary>The rotation of the orthonormal basis whose columns are x, y, z.</summary>
@@ -279,7 +239,7 @@ namespace UnityEngine
 			return new Quaternion(-q.x / n, -q.y / n, -q.z / n, q.w / n);
 		}
 
-		public static float Dot(Quaternion a, Quaternion b)
+		static float Dot(Quaternion a, Quaternion b)
 		{
 			return a.x * b.x + a.y * b.y + a.z * b.z + a.w * b.w;
 		}
@@ -330,25 +290,6 @@ namespace UnityEngine
 			Vector3 t = 2f * Vector3.Cross(u, v);
 			return v + q.w * t + Vector3.Cross(u, t);
 		}
-
-		/// <summary>True when the rotations are (almost) the same.</summary>
-		public static bool operator ==(Quaternion a, Quaternion b) { return Dot(a, b) > 0.999999f; }
-		public static bool operator !=(Quaternion a, Quaternion b) { return !(a == b); }
-
-		public override bool Equals(object other)
-		{
-			if (!(other is Quaternion))
-				return false;
-			Quaternion q = (Quaternion)other;
-			return x == q.x && y == q.y && z == q.z && w == q.w;
-		}
-
-		public override int GetHashCode() { return x.GetHashCode() ^ (y.GetHashCode() << 2) ^ (z.GetHashCode() >> 2) ^ (w.GetHashCode() >> 1); }
-
-		public override string ToString()
-		{
-			return string.Format(CultureInfo.InvariantCulture, "({0:F5}, {1:F5}, {2:F5}, {3:F5})", x, y, z, w);
-		}
 	}
 
 	/// <summary>A 4x4 matrix; mRC is row R, column C. Points are columns: M * p.</summary>
@@ -358,16 +299,6 @@ namespace UnityEngine
 		public float m10, m11, m12, m13;
 		public float m20, m21, m22, m23;
 		public float m30, m31, m32, m33;
-
-		public static Matrix4x4 identity
-		{
-			get
-			{
-				Matrix4x4 m = new Matrix4x4();
-				m.m00 = m.m11 = m.m22 = m.m33 = 1f;
-				return m;
-			}
-		}
 
 		/// <summary>Translation, then rotation, then scale applied to a point: T * R * S.</summary>
 		public static Matrix4x4 TRS(Vector3 pos, Quaternion q, Vector3 s)
@@ -408,104 +339,42 @@ namespace UnityEngine
 				m20 * p.x + m21 * p.y + m22 * p.z + m23);
 		}
 
-		public float this[int row, int column]
-		{
-			get
-			{
-				switch (row * 4 + column)
-				{
-					case 0: return m00; case 1: return m01; case 2: return m02; case 3: return m03;
-					case 4: return m10; case 5: return m11; case 6: return m12; case 7: return m13;
-					case 8: return m20; case 9: return m21; case 10: return m22; case 11: return m23;
-					case 12: return m30; case 13: return m31; case 14: return m32; case 15: return m33;
-					default: throw new IndexOutOfRangeException("Invalid matrix index!");
-				}
-			}
-			set
-			{
-				switch (row * 4 + column)
-				{
-					case 0: m00 = value; break; case 1: m01 = value; break; case 2: m02 = value; break; case 3: m03 = value; break;
-					case 4: m10 = value; break; case 5: m11 = value; break; case 6: m12 = value; break; case 7: m13 = value; break;
-					case 8: m20 = value; break; case 9: m21 = value; break; case 10: m22 = value; break; case 11: m23 = value; break;
-					case 12: m30 = value; break; case 13: m31 = value; break; case 14: m32 = value; break; case 15: m33 = value; break;
-					default: throw new IndexOutOfRangeException("Invalid matrix index!");
-				}
-			}
-		}
-
+		/// <summary>a * b: b's transform first, then a's.</summary>
 		public static Matrix4x4 operator *(Matrix4x4 a, Matrix4x4 b)
 		{
-			Matrix4x4 m = new Matrix4x4();
-			for (int r = 0; r < 4; r++)
+			float[] x = a.Entries(), y = b.Entries(), r = new float[16];
+			for (int row = 0; row < 4; row++)
 			{
-				for (int c = 0; c < 4; c++)
+				for (int column = 0; column < 4; column++)
 				{
-					m[r, c] = a[r, 0] * b[0, c] + a[r, 1] * b[1, c] + a[r, 2] * b[2, c] + a[r, 3] * b[3, c];
+					for (int k = 0; k < 4; k++)
+						r[row * 4 + column] += x[row * 4 + k] * y[k * 4 + column];
 				}
 			}
+			Matrix4x4 m = new Matrix4x4();
+			m.m00 = r[0]; m.m01 = r[1]; m.m02 = r[2]; m.m03 = r[3];
+			m.m10 = r[4]; m.m11 = r[5]; m.m12 = r[6]; m.m13 = r[7];
+			m.m20 = r[8]; m.m21 = r[9]; m.m22 = r[10]; m.m23 = r[11];
+			m.m30 = r[12]; m.m31 = r[13]; m.m32 = r[14]; m.m33 = r[15];
 			return m;
 		}
 
-		/// <summary>The inverse (Gauss-Jordan); a singular matrix gives the zero matrix.</summary>
-		public Matrix4x4 inverse
+		/// <summary>The entries row by row.</summary>
+		float[] Entries()
 		{
-			get
-			{
-				Matrix4x4 a = this;
-				Matrix4x4 inv = identity;
-				for (int c = 0; c < 4; c++)
-				{
-					int pivot = c;
-					for (int r = c + 1; r < 4; r++)
-					{
-						if (Math.Abs(a[r, c]) > Math.Abs(a[pivot, c]))
-							pivot = r;
-					}
-					if (Math.Abs(a[pivot, c]) < 1e-12f)
-						return new Matrix4x4();
-					for (int k = 0; k < 4; k++)
-					{
-						float t = a[c, k]; a[c, k] = a[pivot, k]; a[pivot, k] = t;
-						t = inv[c, k]; inv[c, k] = inv[pivot, k]; inv[pivot, k] = t;
-					}
-					float d = a[c, c];
-					for (int k = 0; k < 4; k++)
-					{
-						a[c, k] /= d;
-						inv[c, k] /= d;
-					}
-					for (int r = 0; r < 4; r++)
-					{
-						if (r == c)
-							continue;
-						float f = a[r, c];
-						for (int k = 0; k < 4; k++)
-						{
-							a[r, k] -= f * a[c, k];
-							inv[r, k] -= f * inv[c, k];
-						}
-					}
-				}
-				return inv;
-			}
+			return new float[] { m00, m01, m02, m03, m10, m11, m12, m13, m20, m21, m22, m23, m30, m31, m32, m33 };
 		}
 	}
 
 	/// <summary>Float helpers.</summary>
 	public static class Mathf
 	{
-		public const float PI = (float)Math.PI;
-		public const float Deg2Rad = PI / 180f;
-		public const float Rad2Deg = 180f / PI;
+		public const float Deg2Rad = (float)Math.PI / 180f;
 
 		public static float Abs(float f) { return Math.Abs(f); }
-		public static int Abs(int value) { return Math.Abs(value); }
 		public static float Max(float a, float b) { return a > b ? a : b; }
 		public static int Max(int a, int b) { return a > b ? a : b; }
 		public static float Min(float a, float b) { return a < b ? a : b; }
-		public static int Min(int a, int b) { return a < b ? a : b; }
-		public static float Sqrt(float f) { return (float)Math.Sqrt(f); }
 
 		public static float Clamp(float value, float min, float max)
 		{
@@ -559,15 +428,15 @@ namespace UnityEngine
 		}
 
 		/// <summary>A number in [0, 1], both ends included.</summary>
-		public static float value
+		static float Value()
 		{
-			get { return (Next() & 0x7FFFFFu) / (float)0x7FFFFF; }
+			return (Next() & 0x7FFFFFu) / (float)0x7FFFFF;
 		}
 
 		/// <summary>A float in [min, max], both ends included.</summary>
 		public static float Range(float min, float max)
 		{
-			return min + (max - min) * value;
+			return min + (max - min) * Value();
 		}
 
 		/// <summary>An int in [min, max): max is excluded; min when max is not above min.</summary>
@@ -591,35 +460,17 @@ namespace UnityEngine
 			mDirection = direction.normalized;
 		}
 
-		public Vector3 origin { get { return mOrigin; } set { mOrigin = value; } }
-		public Vector3 direction { get { return mDirection; } set { mDirection = value.normalized; } }
-
-		public Vector3 GetPoint(float distance)
-		{
-			return mOrigin + mDirection * distance;
-		}
+		public Vector3 origin { get { return mOrigin; } }
+		public Vector3 direction { get { return mDirection; } }
 	}
 
-	/// <summary>What Physics.Raycast hit: the collider, the point, the distance; transform is the collider's.</summary>
+	/// <summary>What Physics.Raycast hit: the collider, its transform, the point, the distance along the ray.</summary>
 	public struct RaycastHit
 	{
-		Transform mTransform;
-
 		public Collider collider { get; internal set; }
+		public Transform transform { get; internal set; }
 		public Vector3 point { get; internal set; }
 		public float distance { get; internal set; }
-
-		/// <summary>The hit collider's transform (or the one set explicitly).</summary>
-		public Transform transform
-		{
-			get
-			{
-				if ((object)mTransform != null)
-					return mTransform;
-				return collider != null ? collider.transform : null;
-			}
-			internal set { mTransform = value; }
-		}
 	}
 
 	/// <summary>An axis-aligned box.</summary>
@@ -634,49 +485,8 @@ namespace UnityEngine
 			mExtents = size * 0.5f;
 		}
 
-		public Vector3 center { get { return mCenter; } set { mCenter = value; } }
-		public Vector3 size { get { return mExtents * 2f; } set { mExtents = value * 0.5f; } }
-		public Vector3 extents { get { return mExtents; } set { mExtents = value; } }
+		public Vector3 size { get { return mExtents * 2f; } }
 		public Vector3 min { get { return mCenter - mExtents; } }
 		public Vector3 max { get { return mCenter + mExtents; } }
-
-		public bool Contains(Vector3 point)
-		{
-			Vector3 lo = min, hi = max;
-			return point.x >= lo.x && point.x <= hi.x && point.y >= lo.y && point.y <= hi.y && point.z >= lo.z && point.z <= hi.z;
-		}
-
-		/// <summary>Whether the ray hits the box; distance is along the ray to the entry point (0 when it starts inside).</summary>
-		public bool IntersectRay(Ray ray, out float distance)
-		{
-			distance = 0f;
-			double near = double.NegativeInfinity, far = double.PositiveInfinity;
-			Vector3 o = ray.origin, d = ray.direction, lo = min, hi = max;
-			for (int axis = 0; axis < 3; axis++)
-			{
-				double oa = axis == 0 ? o.x : (axis == 1 ? o.y : o.z);
-				double da = axis == 0 ? d.x : (axis == 1 ? d.y : d.z);
-				double la = axis == 0 ? lo.x : (axis == 1 ? lo.y : lo.z);
-				double ha = axis == 0 ? hi.x : (axis == 1 ? hi.y : hi.z);
-				if (Math.Abs(da) < 1e-12)
-				{
-					if (oa < la || oa > ha)
-						return false;
-					continue;
-				}
-				double t1 = (la - oa) / da, t2 = (ha - oa) / da;
-				near = Math.Max(near, Math.Min(t1, t2));
-				far = Math.Min(far, Math.Max(t1, t2));
-			}
-			if (far < near || far < 0.0)
-				return false;
-			distance = (float)Math.Max(near, 0.0);
-			return true;
-		}
-
-		public override string ToString()
-		{
-			return string.Format("Center: {0}, Extents: {1}", mCenter, mExtents);
-		}
 	}
 }

@@ -1,5 +1,4 @@
 // Stand-in for the Unity engine (not Unity's code): UI components (Text, Image, Button; CanvasGroup, Canvas), UnityEvent, pointer events.
-using System;
 using System.Collections.Generic;
 using UnityEngine.EventSystems;
 using UnityEngine.Events;
