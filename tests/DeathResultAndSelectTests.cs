@@ -12,11 +12,6 @@ public class DeathResultAndSelectTests : GameTest
 {
 	#region Playing
 
-	static GameMap Map
-	{
-		get { return GameObject.Find("GameMap").GetComponent<GameMap>(); }
-	}
-
 	/// <summary>The live player object (a continue replaces it).</summary>
 	static GameObject PlayerObject
 	{
@@ -26,10 +21,7 @@ public class DeathResultAndSelectTests : GameTest
 	/// <summary>The player's distance on the ground to the box it jumps to next.</summary>
 	static float DistanceToNext()
 	{
-		Vector3 from = PlayerObject.transform.position;
-		Vector3 to = Map.Last.transform.position;
-		from.y = to.y = 0f;
-		return Vector3.Distance(from, to);
+		return GroundDistance(PlayerObject.transform.position, Map.Last.transform.position);
 	}
 
 	/// <summary>Holds the touch area for the charge that carries the player that far, releases, and waits for the landing.</summary>
@@ -59,22 +51,9 @@ public class DeathResultAndSelectTests : GameTest
 		EngineHost.Run(1.1f);
 	}
 
-	/// <summary>GameScene as the host opens it, then a tap on home starts a run.</summary>
-	static void StartRun()
-	{
-		Load("GameScene");
-		EngineHost.Click("mask");
-		EngineHost.Run(0.6f);
-	}
-
 	static int Count(string name)
 	{
 		return EngineHost.SceneObjects.Count(go => go.activeInHierarchy && go.name == name);
-	}
-
-	static string TextOf(string path)
-	{
-		return GameObject.Find(path).GetComponent<Text>().text;
 	}
 
 	#endregion

@@ -3,6 +3,7 @@ using System.IO;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.SceneManagement;
+using UnityEngine.UI;
 using Xunit;
 
 // The game and the engine keep static state: tests run one at a time.
@@ -40,6 +41,31 @@ public abstract class GameTest : IDisposable
 	protected static void SetStatic(Type type, string field, object value)
 	{
 		type.GetField(field, BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).SetValue(null, value);
+	}
+
+	protected static GameMap Map
+	{
+		get { return GameObject.Find("GameMap").GetComponent<GameMap>(); }
+	}
+
+	protected static string TextOf(string path)
+	{
+		return GameObject.Find(path).GetComponent<Text>().text;
+	}
+
+	protected static float GroundDistance(Vector3 a, Vector3 b)
+	{
+		a.y = 0f;
+		b.y = 0f;
+		return Vector3.Distance(a, b);
+	}
+
+	/// <summary>Home screen, then a tap on it; waits for the opening hop to end.</summary>
+	protected static void StartRun()
+	{
+		Load("GameScene");
+		Host.Execute("tap mask");
+		Host.Execute("wait 0.6");
 	}
 
 	/// <summary>Loads a scene as the host does and runs its first frame.</summary>

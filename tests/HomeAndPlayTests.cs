@@ -20,19 +20,9 @@ public class HomeAndPlayTests : GameTest
 		UnityEngine.Random.InitState(7);
 	}
 
-	static GameMap Map
-	{
-		get { return GameObject.Find("GameMap").GetComponent<GameMap>(); }
-	}
-
 	static Player ThePlayer
 	{
 		get { return Map.GetComponentsInChildren<Player>()[0]; }
-	}
-
-	static string TextOf(string path)
-	{
-		return GameObject.Find(path).GetComponent<Text>().text;
 	}
 
 	static string Score
@@ -48,21 +38,6 @@ public class HomeAndPlayTests : GameTest
 	static int Count(string name)
 	{
 		return EngineHost.SceneObjects.Count(go => go.name == name);
-	}
-
-	static float GroundDistance(Vector3 a, Vector3 b)
-	{
-		a.y = 0f;
-		b.y = 0f;
-		return Vector3.Distance(a, b);
-	}
-
-	/// <summary>Home screen, then a tap on it; waits for the opening hop to end.</summary>
-	void StartRun()
-	{
-		Load("GameScene");
-		Host.Execute("tap mask");
-		Host.Execute("wait 0.6");
 	}
 
 	/// <summary>
