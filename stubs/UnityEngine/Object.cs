@@ -2,7 +2,6 @@
 // hideFlags, a destroyed object compares equal to null), Destroy, DestroyImmediate, Instantiate and
 // DontDestroyOnLoad.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
 
@@ -175,7 +174,7 @@ namespace UnityEngine
 		#region Instantiate
 
 		/// <summary>
-		/// A copy of the object. A GameObject (or a component's GameObject) is copied with its children and
+		/// A copy of a GameObject (or of a component's GameObject), copied with its children and
 		/// components; the copy's root is named "(Clone)" after the original, sits at the scene root where the
 		/// original is in the world, and its components wake (Awake, OnEnable) when it is active.
 		/// </summary>
@@ -187,13 +186,6 @@ namespace UnityEngine
 			}
 			GameObject gameObject = original as GameObject;
 			Component component = original as Component;
-			if (gameObject == null && component == null)
-			{
-				Object clone = (Object)Activator.CreateInstance(original.GetType(), true);
-				CopyFields(original, clone, null);
-				clone.name = original.name + "(Clone)";
-				return clone;
-			}
 			Dictionary<Object, Object> copies = new Dictionary<Object, Object>();
 			GameObject copy = GameObject.CopyTree(gameObject != null ? gameObject : component.gameObject, copies);
 			return gameObject != null ? copy : copies[component];
@@ -205,11 +197,9 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// Copies the instance fields of a component (or other object) below the engine's base classes.
-		/// Values and strings are copied; engine objects inside the copied tree become their copies, others are
-		/// shared; arrays and lists are copied element by element the same way. Other references (events,
-		/// dictionaries, plain classes) keep what the copy's constructor made, as Unity does not copy what it does
-		/// not serialize.
+		/// Copies the instance fields of a component below the engine's base classes. Values and strings are
+		/// copied; engine objects inside the copied tree become their copies, others are shared. Other references
+		/// (events, lists, plain classes) keep what the copy's constructor made.
 		/// </summary>
 		internal static void CopyFields(Object from, Object to, Dictionary<Object, Object> copies)
 		{
@@ -227,44 +217,15 @@ namespace UnityEngine
 					{
 						field.SetValue(to, Remap((Object)value, copies));
 					}
-					else if (value is Array)
-					{
-						Array array = (Array)value;
-						Array copy = Array.CreateInstance(array.GetType().GetElementType(), array.Length);
-						for (int i = 0; i < array.Length; i++)
-						{
-							copy.SetValue(RemapItem(array.GetValue(i), copies), i);
-						}
-						field.SetValue(to, copy);
-					}
-					else if (value.GetType().IsGenericType && value.GetType().GetGenericTypeDefinition() == typeof(List<>))
-					{
-						IList list = (IList)Activator.CreateInstance(value.GetType());
-						foreach (object item in (IList)value)
-						{
-							list.Add(RemapItem(item, copies));
-						}
-						field.SetValue(to, list);
-					}
 				}
 				type = type.BaseType;
 			}
 		}
 
-		private static object RemapItem(object item, Dictionary<Object, Object> copies)
-		{
-			Object o = item as Object;
-			return o != null ? Remap(o, copies) : item;
-		}
-
 		private static Object Remap(Object o, Dictionary<Object, Object> copies)
 		{
 			Object copy;
-			if (copies != null && copies.TryGetValue(o, out copy))
-			{
-				return copy;
-			}
-			return o;
+			return copies.TryGetValue(o, out copy) ? copy : o;
 		}
 
 		#endregion
