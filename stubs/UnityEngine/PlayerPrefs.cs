@@ -1,5 +1,4 @@
 // Stand-in for the Unity engine (not Unity's code): PlayerPrefs, kept in a file under Application.persistentDataPath.
-using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
@@ -9,8 +8,7 @@ namespace UnityEngine
 {
 	/// <summary>
 	/// Small key-value store. Values are read from the file PlayerPrefs.txt in
-	/// Application.persistentDataPath on first use, and written back by Save, and when the process
-	/// ends with unsaved changes (as the engine does on quit). A file line: "int" or "string", key,
+	/// Application.persistentDataPath on first use, and written back by Save. A file line: "int" or "string", key,
 	/// value; tab separated, with backslash escapes.
 	/// </summary>
 	public static class PlayerPrefs
@@ -18,16 +16,6 @@ namespace UnityEngine
 		const string FileName = "PlayerPrefs.txt";
 
 		static Dictionary<string, object> sValues;
-		static bool sChanged;
-
-		static PlayerPrefs()
-		{
-			AppDomain.CurrentDomain.ProcessExit += (sender, e) =>
-			{
-				if (sChanged && Directory.Exists(Application.persistentDataPath))
-					Save();
-			};
-		}
 
 		static Dictionary<string, object> Values
 		{
@@ -53,7 +41,6 @@ namespace UnityEngine
 		public static void SetInt(string key, int value)
 		{
 			Values[key] = value;
-			sChanged = true;
 		}
 
 		public static string GetString(string key, string defaultValue)
@@ -70,7 +57,6 @@ namespace UnityEngine
 		public static void SetString(string key, string value)
 		{
 			Values[key] = value;
-			sChanged = true;
 		}
 
 		/// <summary>Writes the values to the file.</summary>
@@ -87,14 +73,12 @@ namespace UnityEngine
 			}
 			Directory.CreateDirectory(Application.persistentDataPath);
 			File.WriteAllText(FilePath, text.ToString());
-			sChanged = false;
 		}
 
 		/// <summary>Forgets the values in memory and reads them again from the file (EngineHost.SetFolders calls it).</summary>
 		internal static void Reload()
 		{
 			sValues = new Dictionary<string, object>();
-			sChanged = false;
 			if (!File.Exists(FilePath))
 				return;
 			foreach (string line in File.ReadAllLines(FilePath))
