@@ -91,7 +91,7 @@ public class ScrollRoot : MonoBehaviour {
         mTrans.DOKill(); 
         // Tween time grows with the distance still to travel, 0.2 s per unit, kept between 0.15
         // and 0.6 s.
-        mTrans.DOLocalMoveX(-targetIndex * CellGap, Mathf.Clamp(Mathf.Abs(-Mathf.Clamp(mTrans.position.x, -mTotalLength, 0) - Mathf.Abs(-targetIndex * CellGap)) * 0.2f, 0.15f, 0.6f)).SetEase(Ease.OutSine);
+        mTrans.DOLocalMoveX(-targetIndex * CellGap, Mathf.Clamp(Mathf.Abs(-Mathf.Clamp(mTrans.localPosition.x, -mTotalLength, 0) - Mathf.Abs(-targetIndex * CellGap)) * 0.2f, 0.15f, 0.6f)).SetEase(Ease.OutSine);
     }
 
     public void MoveToIndex(int index, bool immediate) {

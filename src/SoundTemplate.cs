@@ -448,7 +448,7 @@ public class SoundTemplate
             tem.key = "Map:snow";
             tem.MutexSoundID = string.Empty;
             tem.MutexAndStopSoundID = string.Empty;
-            tem.Name = "flower";
+            tem.Name = "snow";
             tem.Delay = 0;
             tem.IsLoop = false;
             tem.Volume = 1;
@@ -459,7 +459,7 @@ public class SoundTemplate
             tem.key = "Map:flower";
             tem.MutexSoundID = string.Empty;
             tem.MutexAndStopSoundID = string.Empty;
-            tem.Name = "snow";
+            tem.Name = "flower";
             tem.Delay = 0;
             tem.IsLoop = false;
             tem.Volume = 1;

@@ -269,6 +269,20 @@ public class HomeAndPlayTests : GameTest
 	}
 
 	[Fact]
+	public void ASnowBoxBringsTheSnowAndTheSnowSound()
+	{
+		StartRun();
+		GameScene scene = GameObject.Find("GameScene").GetComponent<GameScene>();
+		typeof(GameScene).GetMethod("CreateNextMapObject", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+			.Invoke(scene, new object[] { true, false, false, MapObjectTemplate.Tem("1010"), true });
+
+		Assert.Equal(1, Count("Snow(Clone)"));
+		Assert.True(WJSound2D.IsPlaying("Map:snow"));
+		Assert.Contains("Sound/snow", GameObject.Find("WJSound2D").GetComponentsInChildren<AudioSource>()
+			.Where(s => s.isPlaying).Select(s => s.clip.name));
+	}
+
+	[Fact]
 	public void ShortHoldLandsBackWithNoScore()
 	{
 		StartRun();
