@@ -110,7 +110,7 @@ public class GameMapObject : MonoBehaviour
                 // Non-immediate removal fades the material over 1 s and turns off its shadow right
                 // away.
                 MeshRenderer component = gameObject.GetComponent<MeshRenderer>();
-                TweenSettingsExtensions.SetEase<Tweener>(component.material.DOFade(0f, 1f), Ease.Linear);
+                component.material.DOFade(0f, 1f).SetEase(Ease.Linear);
                 component.shadowCastingMode = ShadowCastingMode.Off;
             }
         }

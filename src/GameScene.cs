@@ -1,6 +1,4 @@
 using DG.Tweening;
-using DG.Tweening.Core;
-using DG.Tweening.Plugins.Options;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -119,7 +117,7 @@ public class GameScene : PBase
         this.mPreViewFinger.transform.DOKill(false);
         if (duration > 0.01f)
         {
-            TweenSettingsExtensions.SetEase<Tweener>(this.mPreViewFinger.transform.DOLocalMove(localPosition, duration, false), Ease.Linear);
+            this.mPreViewFinger.transform.DOLocalMove(localPosition, duration, false).SetEase(Ease.Linear);
         }
         else
         {
@@ -250,7 +248,7 @@ public class GameScene : PBase
             // The target is computed by moving the camera, so it is put back before tweening from
             // where it was.
             main.transform.position = startPosition;
-            TweenSettingsExtensions.SetEase<Tweener>(main.transform.DOMove(targetPosition, duration, false), Ease.Linear);
+            main.transform.DOMove(targetPosition, duration, false).SetEase(Ease.Linear);
         }
     }
 
@@ -277,8 +275,8 @@ public class GameScene : PBase
         // Both tweens use the material as their id, so this kill stops a half-done fade before the
         // next starts.
         DOTween.Kill(this.mFloorMaterial, false);
-        TweenSettingsExtensions.SetId<TweenerCore<Color, Color, ColorOptions>>(TweenSettingsExtensions.SetEase<TweenerCore<Color, Color, ColorOptions>>(DOTween.To(() => this.mFloorMaterial.GetColor("_ColorTop"), (Color color) => this.mFloorMaterial.SetColor("_ColorTop", color), top, 2f), Ease.Linear), this.mFloorMaterial);
-        TweenSettingsExtensions.SetId<TweenerCore<Color, Color, ColorOptions>>(TweenSettingsExtensions.SetEase<TweenerCore<Color, Color, ColorOptions>>(DOTween.To(() => this.mFloorMaterial.GetColor("_ColorBottom"), (Color color) => this.mFloorMaterial.SetColor("_ColorBottom", color), bottom, 2f), Ease.Linear), this.mFloorMaterial);
+        DOTween.To(() => this.mFloorMaterial.GetColor("_ColorTop"), (Color color) => this.mFloorMaterial.SetColor("_ColorTop", color), top, 2f).SetEase(Ease.Linear).SetId(this.mFloorMaterial);
+        DOTween.To(() => this.mFloorMaterial.GetColor("_ColorBottom"), (Color color) => this.mFloorMaterial.SetColor("_ColorBottom", color), bottom, 2f).SetEase(Ease.Linear).SetId(this.mFloorMaterial);
     }
 
     private void GetBackgroundColor(out Color top, out Color bottom)
@@ -364,7 +362,7 @@ public class GameScene : PBase
                 this.mTutorial = Common.InstantiateDump("UI/Tutorial", GameObject.Find("Canvas"));
                 // The tutorial pops in with scale 1 after a 0.3 s delay; that scale is the tween's
                 // end value, not a start.
-                TweenSettingsExtensions.SetEase<Tweener>(TweenSettingsExtensions.SetDelay<Tweener>(ShortcutExtensions.DOScale(this.mTutorial.transform, 1f, 0.3f), 0.3f), Ease.OutBack);
+                this.mTutorial.transform.DOScale(1f, 0.3f).SetDelay(0.3f).SetEase(Ease.OutBack);
             }
             if (!this.mPreViewFinger)
             {
