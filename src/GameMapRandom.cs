@@ -22,16 +22,10 @@ public class GameMapRandom
             List<MapObjectTemplate> mapObjectTemplates = new List<MapObjectTemplate>();
             // Each level is a comma-separated box list. Unknown keys are logged but still added as
             // null entries.
-            string[] boxKeys = levelPair.Value.box.Split(new char[]
-            {
-                ','
-            });
+            string[] boxKeys = levelPair.Value.box.Split(',');
             foreach (string boxKey in boxKeys)
             {
-                MapObjectTemplate mapObjectTemplate = MapObjectTemplate.Tem(new object[]
-                {
-                    boxKey
-                });
+                MapObjectTemplate mapObjectTemplate = MapObjectTemplate.Tem(boxKey);
                 if (mapObjectTemplate == null)
                 {
                     UnityEngine.Debug.LogError(string.Format("RandomLevelTemplate模版表Key:{0} 中的路线使用的Key:{1} 在MapObjectTemplate 模版表中没找到!", levelPair.Key, boxKey));
@@ -48,10 +42,7 @@ public class GameMapRandom
             {
                 ScoreRegion = randomPair.Value.score
             };
-            string[] levelKeys = randomPair.Value.levels.Split(new char[]
-            {
-                ','
-            });
+            string[] levelKeys = randomPair.Value.levels.Split(',');
             foreach (string levelKey in levelKeys)
             {
                 if (levels.ContainsKey(levelKey))

@@ -70,11 +70,11 @@ public class GameScene : PBase
         this.mFloorMaterial = GameObject.Find("Floor").GetComponent<MeshRenderer>().material;
         // Needs mFloorMaterial, so it must come after the floor lookup.
         this.SetBackgroundColor();
-        this.mSurpassNotices = WinNpcNoticeTemplate.Lis(new object[0]);
+        this.mSurpassNotices = WinNpcNoticeTemplate.Lis();
         this.mUnlockNotify = UnlockNotifyPanel.Create();
         this.mLightTip = LightTip.Create();
         this.mRateTip = RateTip.Create();
-        List<StartBoxTemplate> startBoxes = StartBoxTemplate.Lis(new object[0]);
+        List<StartBoxTemplate> startBoxes = StartBoxTemplate.Lis();
         // Picks one start pair per scene load; ResetGame reuses the same pair for every restart in
         // this scene.
         this.mStartBoxes = startBoxes[UnityEngine.Random.Range(0, startBoxes.Count)];
@@ -176,14 +176,8 @@ public class GameScene : PBase
         this.mGameTrackInfo = new GameTrackInfo();
         this.mMapRandom.Reset(0);
         this.mGameMap.Clear();
-        this.CreateNextMapObject(true, false, false, MapObjectTemplate.Tem(new object[]
-        {
-            this.mStartBoxes.MapObjectKey01
-        }), true);
-        this.CreateNextMapObject(true, false, false, MapObjectTemplate.Tem(new object[]
-        {
-            this.mStartBoxes.MapObjectKey02
-        }), true);
+        this.CreateNextMapObject(true, false, false, MapObjectTemplate.Tem(this.mStartBoxes.MapObjectKey01), true);
+        this.CreateNextMapObject(true, false, false, MapObjectTemplate.Tem(this.mStartBoxes.MapObjectKey02), true);
         // After two boxes, First is the start box the new player stands on.
         this.MoveCameraTo(this.mGameMap.First.transform.position, true, 0f);
         this.mScoreBox.Score = 0;
@@ -265,7 +259,7 @@ public class GameScene : PBase
     {
         GameScene.BackgroundColorIndex++;
         // Wraps to 0 after the last table entry, so the colours cycle.
-        if (GameScene.BackgroundColorIndex >= BgColorTemplate.Lis(new object[0]).Count)
+        if (GameScene.BackgroundColorIndex >= BgColorTemplate.Lis().Count)
         {
             GameScene.BackgroundColorIndex = 0;
         }
@@ -281,7 +275,7 @@ public class GameScene : PBase
 
     private void GetBackgroundColor(out Color top, out Color bottom)
     {
-        BgColorTemplate item = BgColorTemplate.Lis(new object[0])[GameScene.BackgroundColorIndex];
+        BgColorTemplate item = BgColorTemplate.Lis()[GameScene.BackgroundColorIndex];
         // Table values are cast to byte, so anything outside 0..255 wraps. Alpha is always opaque.
         top = new Color32((byte)item.R1, (byte)item.G1, (byte)item.B1, 255);
         bottom = new Color32((byte)item.R2, (byte)item.G2, (byte)item.B2, 255);
@@ -295,18 +289,11 @@ public class GameScene : PBase
     {
         if (multiple == 1)
         {
-            player.ShowText(Common.GetString("@1015", new object[]
-            {
-                score
-            }));
+            player.ShowText(Common.GetString("@1015", score));
         }
         else
         {
-            player.ShowText(Common.GetString("@1016", new object[]
-            {
-                score,
-                multiple
-            }));
+            player.ShowText(Common.GetString("@1016", score, multiple));
             score *= multiple;
         }
         this.mScoreBox.Score += score;
@@ -407,7 +394,7 @@ public class GameScene : PBase
     private void OnStartGame()
     {
         this.ResetGame(false);
-        RenveVanHelper.Track("levelStart", new object[0]);
+        RenveVanHelper.Track("levelStart");
         RenveVanHelper.Level++;
         this.mGameTrackInfo.StartRecordGameDuration();
         this.mPlayer.JumpPrepare(this.mGameMap.Current, this.mGameMap.Last, false, 0.6f, 2f);
