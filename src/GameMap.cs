@@ -61,10 +61,6 @@ public class GameMap : MonoBehaviour
         }
     }
 
-    public GameMap()
-    {
-    }
-
     public void Clear()
     {
         foreach (GameMapObject mapObject in this.mMapObjects)
@@ -90,7 +86,7 @@ public class GameMap : MonoBehaviour
             GameMapObject previous = this.mMapObjects[this.mMapObjects.Count - 2];
             // The upper gap grows linearly with score until ExtendMaxScore. With the defaults,
             // score 0 allows 1 to 8 and score 1 or more allows 1 to 18.
-            float distance = UnityEngine.Random.Range(this.MinExtendsDistance, this.MaxExtendsDistance + Mathf.Lerp(0f, this.ScoreExtendsDistance, Mathf.Clamp01((float)score / (float)this.ExtendMaxScore)));
+            float distance = UnityEngine.Random.Range(this.MinExtendsDistance, this.MaxExtendsDistance + Mathf.Lerp(0f, this.ScoreExtendsDistance, Mathf.Clamp01((float)score / this.ExtendMaxScore)));
             // Without random, boxes are always placed to the right with a fixed gap of 1.3.
             if (!random || UnityEngine.Random.Range(0, 2) == 0)
             {

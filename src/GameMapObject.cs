@@ -53,10 +53,6 @@ public class GameMapObject : MonoBehaviour
         }
     }
 
-    public GameMapObject()
-    {
-    }
-
     public static GameMapObject Create(MapObjectTemplate mot, GameObject parent)
     {
         GameMapObject gameMapObject = WJUtils.InstantiatePrefab(mot.PrefabPath, parent).AddComponent<GameMapObject>();

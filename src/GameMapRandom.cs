@@ -8,7 +8,7 @@ using UnityEngine;
 /// </summary>
 public class GameMapRandom
 {
-    private List<GameMapRandom.MapPathInfo> mAllPath = new List<GameMapRandom.MapPathInfo>();
+    private List<MapPathInfo> mAllPath = new List<MapPathInfo>();
 
     private List<MapObjectTemplate> mCurrentRoads;
 
@@ -38,7 +38,7 @@ public class GameMapRandom
         {
             // Each tier keeps its score threshold. Reset picks the highest-indexed tier the score
             // reaches, so tiers must be in ascending order.
-            GameMapRandom.MapPathInfo mapPathInfo = new GameMapRandom.MapPathInfo()
+            MapPathInfo mapPathInfo = new MapPathInfo()
             {
                 ScoreRegion = randomPair.Value.score
             };
@@ -92,9 +92,5 @@ public class GameMapRandom
         public int ScoreRegion;
 
         public List<List<MapObjectTemplate>> Paths = new List<List<MapObjectTemplate>>();
-
-        public MapPathInfo()
-        {
-        }
     }
 }

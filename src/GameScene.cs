@@ -112,7 +112,7 @@ public class GameScene : PBase
     /// </summary>
     private void MoveFinger(bool isLeft, float duration = 0.15f)
     {
-        Vector3 localPosition = new Vector3(((isLeft ? -0.2f : 0.2f) * (float)Screen.width) / GameObject.Find("Canvas").GetComponent<Canvas>().scaleFactor, 0f, 0f);
+        Vector3 localPosition = new Vector3(((isLeft ? -0.2f : 0.2f) * Screen.width) / GameObject.Find("Canvas").GetComponent<Canvas>().scaleFactor, 0f, 0f);
         // Kills any running finger tween so a new move does not fight an older one.
         this.mPreViewFinger.transform.DOKill(false);
         if (duration > 0.01f)
@@ -433,7 +433,7 @@ public class GameScene : PBase
                         // facing along the direction toward Last.
                         Vector3 spawnPosition = this.mGameMap.Current.transform.localPosition;
                         spawnPosition.y = this.mGameMap.MapHeight;
-                        this.mPlayer = Player.Create(GameArchives.SelectedPlayer, spawnPosition, Quaternion.Euler(0f, (float)(this.mGameMap.Last.IsRight ? 90 : 0), 0f), this.mGameMap, true);
+                        this.mPlayer = Player.Create(GameArchives.SelectedPlayer, spawnPosition, Quaternion.Euler(0f, this.mGameMap.Last.IsRight ? 90f : 0f, 0f), this.mGameMap, true);
                         this.mScoreBox.gameObject.SetActive(true);
                         this.mUGUIEvent.gameObject.SetActive(true);
                         // LifeTimes > 0 stops first-life score and duration accumulating in

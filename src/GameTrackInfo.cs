@@ -37,10 +37,6 @@ public class GameTrackInfo
         }
     }
 
-    public GameTrackInfo()
-    {
-    }
-
     public void StartRecordGameDuration()
     {
         this.mLastRecordTime = Time.time;
