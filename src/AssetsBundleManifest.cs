@@ -24,7 +24,7 @@ public class AssetsBundleManifest
 		if (ResHashValues.Count > 0) {
 			foreach (KeyValuePair<string,BundleInfo> pair in ResHashValues) {
 				jsonText = jsonText + "{\"path\":\"" + pair.Key + "\",";
-				// Size is written as a quoted string; Serialize reads it back with long.Parse.
+				// Size is written as a quoted string; FromJson reads it back with long.Parse.
 				jsonText = jsonText + "\"size\":\"" + pair.Value.size + "\",";
 				jsonText = jsonText + "\"hash\":\"" + pair.Value.hash + "\"},";
 			}
@@ -35,7 +35,7 @@ public class AssetsBundleManifest
 			return jsonText;
 	}
 
-	public void Serialize(string json)
+	public void FromJson(string json)
 	{
 		ResHashValues.Clear ();
 		LitJson.JsonData result = LitJson.JsonMapper.ToObject (json);

@@ -91,7 +91,7 @@ public class CharacterInfoPanel : DirtyObject{
         // template; it unsubscribes itself on the first close.
         WJUtils.OnGetFreeRewardVideoClose += OnGetFreeRewardVideoClose;
         WJUtils.PlayGetFreeRewardVideo("anythings", true);
-        RenveVanHelper.TrackADS(2, 5, RenveVanHelper.ADS_FAILED.None);
+        RenveVanHelper.TrackADS(RenveVanHelper.ADS_EVENT.Show, 5, RenveVanHelper.ADS_FAILED.None);
     }
 
     #endregion

@@ -95,19 +95,19 @@ public class GameMapObject : MonoBehaviour
         {
             // Looks up a child named exactly "lndicator"; the prefab child must match this
             // spelling.
-            GameObject gameObject = WJUtils.FindGameObjectByNameInAllChildren(base.gameObject, "lndicator");
-            if (gameObject)
+            GameObject indicator = WJUtils.FindGameObjectByNameInAllChildren(base.gameObject, "lndicator");
+            if (indicator)
             {
                 if (immediate)
                 {
-                    gameObject.SetActive(false);
+                    indicator.SetActive(false);
                     return;
                 }
                 // Non-immediate removal fades the material over 1 s and turns off its shadow right
                 // away.
-                MeshRenderer component = gameObject.GetComponent<MeshRenderer>();
-                component.material.DOFade(0f, 1f).SetEase(Ease.Linear);
-                component.shadowCastingMode = ShadowCastingMode.Off;
+                MeshRenderer indicatorRenderer = indicator.GetComponent<MeshRenderer>();
+                indicatorRenderer.material.DOFade(0f, 1f).SetEase(Ease.Linear);
+                indicatorRenderer.shadowCastingMode = ShadowCastingMode.Off;
             }
         }
     }

@@ -474,9 +474,9 @@ public class GameScene : PBase
                         GameArchives.MaxCombo = this.mPlayer.Combo;
                         this.mUnlockNotify.AddText(GameArchives.EndCalcUnlockCharactor());
                     }
-                    GameObject gameObject = WJUtils.InstantiatePrefab((this.mGameMap.Last.Template.IsSpecial ? "Particles/Bonusbig/Bonusbig" : "Particles/Bonus/Bonus"), this.mGameMap.Last.gameObject);
-                    gameObject.transform.localPosition = new Vector3(0f, this.mGameMap.MapHeight, 0f);
-                    UnityEngine.Object.Destroy(gameObject, 2f);
+                    GameObject bonus = WJUtils.InstantiatePrefab((this.mGameMap.Last.Template.IsSpecial ? "Particles/Bonusbig/Bonusbig" : "Particles/Bonus/Bonus"), this.mGameMap.Last.gameObject);
+                    bonus.transform.localPosition = new Vector3(0f, this.mGameMap.MapHeight, 0f);
+                    UnityEngine.Object.Destroy(bonus, 2f);
                     if (!this.mGameMap.Last.Template.IsSpecial)
                     {
                         if (!GameArchives.NeedTutorial)

@@ -317,14 +317,14 @@ public class AssetsBundleTests : IDisposable
 		manifest.ResHashValues.Add("Model/hero.assetbundle", new AssetsBundleManifest.BundleInfo("abc", 12));
 		manifest.ResHashValues.Add("UI/Game.assetbundle", new AssetsBundleManifest.BundleInfo("def", 3000000000L));
 		AssetsBundleManifest read = new AssetsBundleManifest();
-		read.Serialize(manifest.ToJson());
+		read.FromJson(manifest.ToJson());
 		Assert.Equal(2, read.ResHashValues.Count);
 		Assert.Equal("abc", read.ResHashValues["Model/hero.assetbundle"].hash);
 		Assert.Equal(12, read.ResHashValues["Model/hero.assetbundle"].size);
 		Assert.Equal("def", read.ResHashValues["UI/Game.assetbundle"].hash);
 		Assert.Equal(3000000000L, read.ResHashValues["UI/Game.assetbundle"].size);
 
-		read.Serialize("[]");
+		read.FromJson("[]");
 		Assert.Empty(read.ResHashValues);
 	}
 }

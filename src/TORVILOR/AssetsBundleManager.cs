@@ -137,11 +137,11 @@ namespace TORVILOR
 			AssetBundle bundle = LoadBundle(AssetBundleType.Model, bundleName);
 			if (bundle)
 			{
-				UnityEngine.Object gameObject = bundle.LoadAsset(objectName, typeof(GameObject));
-				if (gameObject != null)
+				UnityEngine.Object model = bundle.LoadAsset(objectName, typeof(GameObject));
+				if (model != null)
 				{
 					// Returns a new instance on each call; the bundle itself stays cached.
-					return GameObject.Instantiate(gameObject) as GameObject;
+					return GameObject.Instantiate(model) as GameObject;
 				}
 			}
 			return null;

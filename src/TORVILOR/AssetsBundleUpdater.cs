@@ -78,7 +78,7 @@ namespace TORVILOR
 			{
 				string manifestText = Encoding.UTF8.GetString(read(ManifestFileName, null));
 				AssetsBundleManifest manifest = new AssetsBundleManifest();
-				manifest.Serialize(manifestText);
+				manifest.FromJson(manifestText);
 				AssetsBundleManifest installed = replaceAll ? new AssetsBundleManifest() : ReadInstalledManifest();
 
 				List<string> changed = new List<string>();
@@ -130,7 +130,7 @@ namespace TORVILOR
 			AssetsBundleManifest installed = new AssetsBundleManifest();
 			if (File.Exists(AssetsBundlePathSetting.ConfigDataFilePath))
 			{
-				installed.Serialize(File.ReadAllText(AssetsBundlePathSetting.ConfigDataFilePath));
+				installed.FromJson(File.ReadAllText(AssetsBundlePathSetting.ConfigDataFilePath));
 			}
 			return installed;
 		}
